@@ -29,6 +29,9 @@ public struct Quaternion {
 
 public static class Mathf {
 	public static float Lerp(float a, float b, float t) => a + (b - a) * Math.Clamp(t, 0f, 1f);
+	public static float Abs(float f) => Math.Abs(f);
+	//Shortest turn from current to target, -180 to 180
+	public static float DeltaAngle(float current, float target) => ((target - current) % 360f + 540f) % 360f - 180f;
 }
 
 public static class Time {

@@ -36,6 +36,7 @@ public class JobTests {
 
 	[Theory]
 	[InlineData(0f, true, true, true)]
+	[InlineData(355f, true, true, true)]
 	[InlineData(90f, true, true, false)]
 	[InlineData(90f, false, true, true)]
 	[InlineData(0f, true, false, false)]
@@ -48,7 +49,9 @@ public class JobTests {
 		booster.SetEnabled(enabled);
 		Frames(1);
 		booster.gameObject.SendMessage("OnTriggerEnter", car);
-		Assert.Equal(pushed ? 250f : 0f, Velocity(car).x + Velocity(car).z, 3);
+		Vector3 push = pushed ? car.transform.forward * 250f : new Vector3();
+		Assert.Equal(push.x, Velocity(car).x, 3);
+		Assert.Equal(push.z, Velocity(car).z, 3);
 	}
 
 	[Fact]

@@ -59,7 +59,7 @@ public class Booster : MonoBehaviour {
 			return;
 
 		//check if the player is in the right position
-		if ((player.transform.eulerAngles.y > (rotation - directionAngle) && player.transform.eulerAngles.y < (rotation + directionAngle) && direction == true)
+		if ((Mathf.Abs(Mathf.DeltaAngle(rotation, player.transform.eulerAngles.y)) < directionAngle && direction == true)
 			|| direction == false)
 		{
 
