@@ -11,7 +11,7 @@ public class Jumper : MonoBehaviour {
 	public float DurationUp = .5f;
 	public float DurationDown = 2.0f;
 	public float waitTime = 2.0f;
-	bool carPos;
+	bool carOnJumper;
 
 	bool isEnabled = true;
 
@@ -36,7 +36,7 @@ public class Jumper : MonoBehaviour {
 		transform.DOMoveY(transform.position.y + 2, DurationUp, false).OnComplete(() => 
 			{
 				//boost
-				if(carPos){
+				if(carOnJumper){
 					CarPlayer car = GameManager.instance.currentCar;
 					if(car != null)
 						car.carRigidbody.AddForce(Vector3.up * 40000.0f, ForceMode.Impulse);
@@ -70,14 +70,14 @@ public class Jumper : MonoBehaviour {
 	//Check if the car has collided with the jumper
 	void OnTriggerEnter(Collider coll){
 		if (coll.gameObject.tag == "Car") {
-			carPos = true;
+			carOnJumper = true;
 		}
 	}
 
 	//check if the car is no longer collided with the jumper
 	void OnTriggerExit(Collider coll){
 		if (coll.gameObject.tag == "Car") {
-			carPos = false;
+			carOnJumper = false;
 		}
 	}
 
